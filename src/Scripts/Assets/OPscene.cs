@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class OPscene : MonoBehaviour
+{
+       public void ChangeSceneBtn()
+    {
+        SceneManager.LoadScene("Main");
+    }
+}
