@@ -37,6 +37,7 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
         public void SetActive(bool value) => activeSelf = value;
+
         public T AddComponent<T>() where T : Component, new()
         {
             T component = new T();
