@@ -1,4 +1,4 @@
-// Plays the game through the host, one test a job.
+// Plays the game through the host.
 using System;
 using System.Linq;
 using UnityEngine;
